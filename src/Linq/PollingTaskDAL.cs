@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using ValteMex.VIM.Common.Models;
-using ValteMex.VIM.Common.Discovery;
-using ValteMex.VIM.Common.PowerShell;
 
 namespace ValteMex.VIM.Data.Linq
 {

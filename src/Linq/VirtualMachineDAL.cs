@@ -6,7 +6,6 @@ using ValteMex.VIM.Common;
 using ValteMex.VIM.Common.Models;
 using ValteMex.VIM.Common.Notification;
 using ValteMex.Orion.Core.Common.Indications;
-using ValteMex.VIM.Common.Strings;
 using System.Data.SqlClient;
 using ValteMex.Orion.Common;
 using ValteMex.Orion.Core.Common.Models;
