@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using ValteMex.Orion.Core.Common;
 using ValteMex.Orion.Core.Common.Models;
 using ValteMex.VIM.Common;
@@ -66,6 +67,21 @@ namespace ValteMex.VIM.Data.Tests
 			Assert.Equal(Resources.Notification_VIMCorruptedCredentials, updated.Title);
 			Assert.Equal(stored.Url, updated.Url);
 			Assert.Equal(created, updated.CreatedUtc);
+		}
+
+		[Fact]
+		public void CountedTexts_HoldNoDigitButTheirCount()
+		{
+			var countedTexts = new[]
+			{
+				Resources.Notification_VIMNewVMwareNodeFound, Resources.Notification_VIMNewVMwareNodesFound,
+				Resources.Notification_VIMNewHyperVNodeFound, Resources.Notification_VIMNewHyperVNodesFound,
+				Resources.Notification_VIMMissingCredentialsForServer, Resources.Notification_VIMMissingCredentialsForServers,
+				Resources.Notification_VIMBadCredentialsForServer, Resources.Notification_VIMBadCredentialsForServers
+			};
+
+			// The count is read back from the stored title, so it must be the only number in it.
+			Assert.All(countedTexts, text => Assert.Equal("7", string.Concat(string.Format(text, 7).Where(char.IsDigit))));
 		}
 
 		private static NotificationItem Get(Guid itemId)
