@@ -4,7 +4,10 @@ using ValteMex.Logging;
 
 namespace ValteMex.VIM.Common
 {
-	/// <summary>Hands LINQ to SQL's log to <see cref="Log"/> at debug level, one line at a time.</summary>
+	/// <summary>
+	/// Hands LINQ to SQL's log to <see cref="Log"/> at debug level, one line at a time. One
+	/// instance serves every data context, so writes are serialized.
+	/// </summary>
 	public class LinqLogger : TextWriter
 	{
 		private static readonly Log log = new Log();
@@ -17,14 +20,29 @@ namespace ValteMex.VIM.Common
 
 		public override void Write(char value)
 		{
-			if (value == '\n')
+			lock (line)
 			{
-				log.DebugFormat("{0}", line.ToString().TrimEnd('\r'));
-				line.Clear();
+				if (value == '\n')
+				{
+					log.DebugFormat("{0}", line.ToString().TrimEnd('\r'));
+					line.Clear();
+				}
+				else
+				{
+					line.Append(value);
+				}
 			}
-			else
+		}
+
+		/// <summary>Every string and line that TextWriter writes arrives here whole.</summary>
+		public override void Write(char[] buffer, int index, int count)
+		{
+			lock (line)
 			{
-				line.Append(value);
+				for (int i = index; i < index + count; i++)
+				{
+					Write(buffer[i]);
+				}
 			}
 		}
 	}
