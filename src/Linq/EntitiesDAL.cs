@@ -17,8 +17,8 @@ namespace ValteMex.VIM.Data.Linq
         {
             // Adds up seven counts joined with UNION ALL, one row per kind of entity. Data
             // centers, clusters and some hosts and VMs count only when they link through inner
-            // joins up to an existing vCenter. For example, counts of 2, 3, 1, 0, 4, 10 and 5 give
-            // a total of 25. NOLOCK reads uncommitted data, so the total may reflect changes that
+            // joins up to an existing vCenter. For example, counts of 2, 3, 1, 2, 4, 10 and 5 give
+            // a total of 27. NOLOCK reads uncommitted data, so the total may reflect changes that
             // are still in progress.
             const string sql
                 = @"
@@ -56,7 +56,7 @@ AS
 	ON
 		VC.VCenterID = DC.VCenterID	
 	WHERE
-		HOST.PollingMethod = NULL
+		HOST.PollingMethod = 0
 	UNION ALL	
 	SELECT 
 		COUNT(DISTINCT HOST.HostID) AS TotalCount

@@ -554,7 +554,7 @@ namespace ValteMex.VIM.Data.Linq
   INNER JOIN VIM_VCenters VC ON DC.VCenterID = VC.VCenterID
   WHERE H.PollingMethod = 0
 )
-UNION 
+UNION ALL
 (
   SELECT COUNT(VM.VirtualMachineID) AS Cnt 
   FROM VIM_VirtualMachines VM
@@ -564,7 +564,8 @@ UNION
 
                 var val = dataContext.ExecuteQuery<Int32>(sql);
 
-                // The union can yield one or two rows, and their values are added together.
+                // UNION ALL keeps both rows, even when the two counts are equal; they are added
+                // together.
                 return val.Sum();
             }
         }
