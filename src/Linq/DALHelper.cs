@@ -105,7 +105,7 @@ namespace ValteMex.VIM.Data.Linq
 
 		/// <summary>
 		/// ContinueOnConflict gathers every conflict before throwing. Each is then resolved with
-		/// refreshMode and the call reports true, without submitting again.
+		/// refreshMode and the changes are submitted once more through the plain Save.
 		/// </summary>
 		internal static bool Save(VirtualizationDataContext dbContext, bool rethrowException, RefreshMode refreshMode)
 		{
@@ -144,7 +144,7 @@ namespace ValteMex.VIM.Data.Linq
 					log.DebugFormat("Optimistic concurrency violation found. Conflicts: {0}.", sb.ToString());
 				}
 
-				return true;
+				return Save(dbContext, rethrowException);
 			}
 			catch (Exception e)
 			{

@@ -816,6 +816,9 @@ namespace ValteMex.VIM.Data.Linq
                 List<int> vmIds = vms.Select(vm => vm.VirtualMachineID).ToList();
                 dbContext.VIM_VirtualMachines.DeleteAllOnSubmit(vms);
 
+                dbContext.VIM_PollingTasks.DeleteAllOnSubmit(dbContext.VIM_PollingTasks
+                    .Where(item => item.HostID != null && ids.Contains(item.HostID.Value)));
+
                 if (DALHelper.Save(dbContext))
                 {
                     foreach (var id in dbHostIds)
@@ -998,7 +1001,7 @@ namespace ValteMex.VIM.Data.Linq
                     var host = hosts.FirstOrDefault(h => h.ID == vimHost.HostID);
                     if (host == null)
                     {
-                        log.WarnFormat("Unable to update host id: {0}, name: {1} because it doesn't exist.", host.ID, host.HostName);
+                        log.WarnFormat("Unable to update host id: {0}, name: {1} because it doesn't exist.", vimHost.HostID, vimHost.HostName);
                         continue;
                     }
 

@@ -204,13 +204,13 @@ namespace ValteMex.VIM.Data.Linq
 		{
 			using (VirtualizationDataContext db = DALHelper.GetDataContext())
 			{
-				// Left join. Each task type yields one item per matching task for this vCenter, or
-				// a single item when there are none. The joined task is not used in the
-				// projection.
+				// Left join. Only task types with no task for this vCenter are kept. The joined
+				// task is not used in the projection.
 				var dbResult =
 					from ptt in db.VIM_PollingTaskTypes
 					join pt in db.VIM_PollingTasks on ptt.PollingTaskTypeID equals pt.PollingTaskTypeID into tempPollingTasks //SubSelect
 					from pollingTasks in tempPollingTasks.Where(tpt => tpt.VCenterID == vcenterID).DefaultIfEmpty()
+					where pollingTasks == null
 					select new PollingTask()
 					{
 						// As with hosts, these objects are unsaved. Their settings come from the

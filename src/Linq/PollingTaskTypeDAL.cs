@@ -123,9 +123,11 @@ namespace ValteMex.VIM.Data.Linq
 					MapProperties(pollingTaskTypeDB, pollingTaskType);
 				}
 
-				// The save result is ignored, so the returned model is built even when the save
-				// failed. The caller cannot tell the difference from the result.
-				DALHelper.Save(dataContext);
+				// Null means the save failed, as in InsertPollingTaskType.
+				if (!DALHelper.Save(dataContext))
+				{
+					return null;
+				}
 
 				PollingTaskType result = CreateModel(pollingTaskTypeDB);
 

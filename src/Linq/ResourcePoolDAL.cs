@@ -221,7 +221,11 @@ namespace ValteMex.VIM.Data.Linq
 				MapProperties(item, resourcePool);
 				dbContext.VIM_ResourcePools.InsertOnSubmit(item);
 
-				DALHelper.Save(dbContext);
+				// Null means the save failed.
+				if (!DALHelper.Save(dbContext))
+				{
+					return null;
+				}
 
 				// The model is built after Save, so ID carries the key the database generated for
 				// the new row.
@@ -260,7 +264,11 @@ namespace ValteMex.VIM.Data.Linq
 					MapProperties(item, resourcePool);
 				}
 
-				DALHelper.Save(dbContext);
+				// Null means the save failed.
+				if (!DALHelper.Save(dbContext))
+				{
+					return null;
+				}
 				// The model is built after Save so that a newly inserted row returns with its
 				// generated ID.
 				return CreateModel(item);

@@ -104,9 +104,9 @@ namespace ValteMex.VIM.Data.Linq
 
 			using (var dataContext = DALHelper.GetDataContext())
 			{
-				// A threshold read from type defaults carries its TypeID as ThresholdId. It finds
-				// no row here, so it is inserted as a new row.
-				var threshold = dataContext.VIM_Thresholds.FirstOrDefault(t => t.ThresholdID == entity.ThresholdId);
+				// A threshold read from type defaults carries its TypeID as ThresholdId. The row must
+				// also have its TypeID, so it finds none here and is inserted as a new row.
+				var threshold = dataContext.VIM_Thresholds.FirstOrDefault(t => t.ThresholdID == entity.ThresholdId && t.TypeID == entity.TypeID);
 
                 if (threshold == null)
                 {
@@ -119,9 +119,11 @@ namespace ValteMex.VIM.Data.Linq
                     MapProperties(threshold, entity);
                 }
 
-				// The save result is ignored. The model is returned from the in-memory row either
-				// way.
-				DALHelper.Save(dataContext);
+				// Null means the save failed.
+				if (!DALHelper.Save(dataContext))
+				{
+					return null;
+				}
 
 				return CreateModel(threshold);
 			}

@@ -392,7 +392,7 @@ namespace ValteMex.VIM.Data.Linq
 					var vc = vCenters.FirstOrDefault(h => h.ID == dbObject.VCenterID);
 					if (vc == null)
 					{
-					    log.WarnFormat("Unable to update vCenter id: {0}, name: {1} because it doesn't exist.", vc.ID, vc.Name);
+					    log.WarnFormat("Unable to update vCenter id: {0}, name: {1} because it doesn't exist.", dbObject.VCenterID, dbObject.Name);
 						continue;
 					}
 
