@@ -104,8 +104,9 @@ namespace ValteMex.VIM.Data.Linq
 
 			using (var dataContext = DALHelper.GetDataContext())
 			{
-				// A threshold read from type defaults carries its TypeID as ThresholdId. The row must
-				// also have its TypeID, so it finds none here and is inserted as a new row.
+				// A threshold read from type defaults carries its TypeID as ThresholdId. The lookup
+				// also matches TypeID, so another type's row with that ID is not taken, and the
+				// threshold is inserted as a new row.
 				var threshold = dataContext.VIM_Thresholds.FirstOrDefault(t => t.ThresholdID == entity.ThresholdId && t.TypeID == entity.TypeID);
 
                 if (threshold == null)
