@@ -91,14 +91,14 @@ END", nodeId);
 				// Parameters are added only now, since the read queries above take none.
 				command.CommandText = "UPDATE VIM_VirtualMachines SET NodeID = @NodeID WHERE VirtualMachineID = @VirtualMachineID";
 
-				SqlParameter virtualMachineProperty = command.Parameters.AddWithValue("@VirtualMachineID", 0);
-				SqlParameter nodeIDProperty = command.Parameters.AddWithValue("@NodeID", 0);
+				SqlParameter virtualMachineIdParameter = command.Parameters.AddWithValue("@VirtualMachineID", 0);
+				SqlParameter nodeIdParameter = command.Parameters.AddWithValue("@NodeID", 0);
 
 				foreach (var pair in mapping.Where(pair => pair.Value.Changed))
 				{
-					virtualMachineProperty.Value = pair.Key;
+					virtualMachineIdParameter.Value = pair.Key;
 					// NodeId 0 means unlinked and is stored as NULL.
-					nodeIDProperty.Value = pair.Value.NodeId == 0 ? DBNull.Value : (object) pair.Value.NodeId;
+					nodeIdParameter.Value = pair.Value.NodeId == 0 ? DBNull.Value : (object) pair.Value.NodeId;
 					SqlHelper.ExecuteNonQuery(command);
 				}
 			}
@@ -173,8 +173,8 @@ END", nodeId);
 							pair.Value.Changed = true;
 						}
 
-						var log2ITmessage = string.Format("{0} {1}", reader.GetName(2), reader.GetString(2));
-						log.InfoFormat("Mapping VM {0} to node {1} based on {2}", virtualMachineID, item.NodeId, log2ITmessage);
+						var matchedAddress = string.Format("{0} {1}", reader.GetName(2), reader.GetString(2));
+						log.InfoFormat("Mapping VM {0} to node {1} based on {2}", virtualMachineID, item.NodeId, matchedAddress);
 
 						mapping[virtualMachineID] = item;
 					}

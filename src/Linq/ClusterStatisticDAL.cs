@@ -6,7 +6,7 @@ using LinqDataStore = ValteMex.VIM.Data.Linq;
 
 namespace ValteMex.VIM.Data.Linq
 {
-	/// <summary>Data Access Layer of VIM_ClusterStatistics_Deatil transactions.</summary>
+	/// <summary>Data Access Layer of VIM_ClusterStatistics_Detail transactions.</summary>
 	public class ClusterStatisticDAL : IClusterStatisticDAL
 	{
 		#region MapProperties

@@ -209,8 +209,8 @@ namespace ValteMex.VIM.Data.Linq
 				var dbResult =
 					from ptt in db.VIM_PollingTaskTypes
 					join pt in db.VIM_PollingTasks on ptt.PollingTaskTypeID equals pt.PollingTaskTypeID into tempPollingTasks //SubSelect
-					from pollingTasks in tempPollingTasks.Where(tpt => tpt.VCenterID == vcenterID).DefaultIfEmpty()
-					where pollingTasks == null
+					from pollingTask in tempPollingTasks.Where(tpt => tpt.VCenterID == vcenterID).DefaultIfEmpty()
+					where pollingTask == null
 					select new PollingTask()
 					{
 						// As with hosts, these objects are unsaved. Their settings come from the

@@ -68,14 +68,14 @@ namespace ValteMex.VIM.Data.Linq
 		{
 			using (var dataContext = DALHelper.GetDataContext())
 			{
-				var polligntTaskTypeToInsert = new VIM_PollingTaskType();
-				MapProperties(polligntTaskTypeToInsert, pollingTaskType);
-				dataContext.VIM_PollingTaskTypes.InsertOnSubmit(polligntTaskTypeToInsert);
+				var pollingTaskTypeToInsert = new VIM_PollingTaskType();
+				MapProperties(pollingTaskTypeToInsert, pollingTaskType);
+				dataContext.VIM_PollingTaskTypes.InsertOnSubmit(pollingTaskTypeToInsert);
 				// Null means the save failed. Otherwise the model is read back from the row object
 				// after saving.
 				if (DALHelper.Save(dataContext))
 				{
-					return CreateModel(polligntTaskTypeToInsert);
+					return CreateModel(pollingTaskTypeToInsert);
 				}
 				return null;
 			}

@@ -234,10 +234,10 @@ namespace ValteMex.VIM.Data.Linq
 
                 // This is rebuilt from the saved row so the database-generated ID is filled in.
                 // Properties that are not stored are then copied back from the caller's object.
-                var vmdObject = CreateModel(dbObject);
-                RestoreExtraProperties(virtualMachine, vmdObject);
+                var model = CreateModel(dbObject);
+                RestoreExtraProperties(virtualMachine, model);
 
-                return vmdObject;
+                return model;
             }
         }
 
@@ -333,10 +333,10 @@ namespace ValteMex.VIM.Data.Linq
                     }
                 }
 
-                var vmdObject = CreateModel(dbObject);
-                RestoreExtraProperties(virtualMachine, vmdObject);
+                var model = CreateModel(dbObject);
+                RestoreExtraProperties(virtualMachine, model);
 
-                return vmdObject;
+                return model;
             }
         }
 

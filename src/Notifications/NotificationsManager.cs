@@ -200,13 +200,13 @@ namespace ValteMex.VIM.Data.Notifications
 				}
 				else
 				{
-					int num;
+					int storedCount;
 
 					// If the stored title holds no number, or more than one, the item is left
 					// unchanged with its old text.
-					if (ParseNumberFromText(item.Title, out num))
+					if (ParseNumberFromText(item.Title, out storedCount))
 					{
-						if (count <= num)
+						if (count <= storedCount)
 						{
 							item.Title = notificationMessage;
 						}
@@ -315,10 +315,10 @@ namespace ValteMex.VIM.Data.Notifications
 			num = 0;
 
 			string pattern = @"\d+";
-			var numbs = Regex.Matches(text, pattern);
-			if (numbs != null && numbs.Count == 1)
+			var matches = Regex.Matches(text, pattern);
+			if (matches != null && matches.Count == 1)
 			{
-				return int.TryParse(numbs[0].Value, out num);
+				return int.TryParse(matches[0].Value, out num);
 			}
 			return false;
 		}
