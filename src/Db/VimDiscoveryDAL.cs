@@ -41,8 +41,7 @@ WHERE
                 {
                     while (reader.Read())
                     {
-                        var node = ReadNode(reader);
-                        nodes.Add(node);
+                        nodes.Add(ReadNode(reader));
                     }
                 }
             }

@@ -258,8 +258,7 @@ namespace ValteMex.VIM.Data.Linq
 
                 // This builds the models from the in-memory entities in the list, not from a
                 // database query.
-                var newEntities = newOrUpdatedDataCenters.Select(tpl => CreateModel(tpl.Item1));
-                return newEntities;
+                return newOrUpdatedDataCenters.Select(tpl => CreateModel(tpl.Item1));
             }
         }
 

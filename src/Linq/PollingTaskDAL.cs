@@ -305,8 +305,7 @@ namespace ValteMex.VIM.Data.Linq
 				}
 				// The result is built from the entity after the save, whichever branch ran.
 				DALHelper.Save(db, true, System.Data.Linq.RefreshMode.OverwriteCurrentValues);
-				PollingTask result = CreateModel(dbObject);
-				return result;
+				return CreateModel(dbObject);
 			}
 		}
 

@@ -129,9 +129,7 @@ namespace ValteMex.VIM.Data.Linq
 					return null;
 				}
 
-				PollingTaskType result = CreateModel(pollingTaskTypeDB);
-
-				return result;
+				return CreateModel(pollingTaskTypeDB);
 			}
 		}
 

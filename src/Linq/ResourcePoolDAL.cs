@@ -306,8 +306,7 @@ namespace ValteMex.VIM.Data.Linq
 				// The Select here is lazy and runs after the context is disposed. It works only
 				// because the records are already loaded and saved, and each call re-maps them to
 				// new model objects.
-				var output = list.Select(CreateModel);
-				return output;
+				return list.Select(CreateModel);
 			}
 		}
 

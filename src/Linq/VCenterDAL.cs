@@ -428,8 +428,7 @@ namespace ValteMex.VIM.Data.Linq
             using (var dc = DALHelper.GetDataContext())
             {
                 // HostStatus is compared as the stored integer.
-                var vcs = dc.VIM_VCenters.Where(record => record.HostStatus == (int)hostStatus).Count();
-                return vcs;
+                return dc.VIM_VCenters.Where(record => record.HostStatus == (int)hostStatus).Count();
             }
 	    }
 

@@ -180,8 +180,7 @@ namespace ValteMex.VIM.Data.Linq
                 // Blocks of 1000 keep each IN query within the SQL Server parameter limit.
                 foreach (var uuidGroup in uuids.Parts(1000))
                 {
-                    var actualGroup = uuidGroup;
-                    virtualMachines = dataContext.VIM_VirtualMachines.Where(vm => actualGroup.Contains(vm.UUID));
+                    virtualMachines = dataContext.VIM_VirtualMachines.Where(vm => uuidGroup.Contains(vm.UUID));
 
                     foreach (var dbObject in virtualMachines)
                     {

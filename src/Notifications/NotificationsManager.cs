@@ -331,15 +331,11 @@ namespace ValteMex.VIM.Data.Notifications
 
         private static string PerformUnderPrimaryLocale(Func<string> method)
         {
-            string text;
-
             // The locale scope is disposed even if the delegate throws.
             using (LocaleThreadState.EnsurePrimaryLocale())
             {
-                text = method();
+                return method();
             }
-
-            return text;
         }
 
         private static int GetCountByStatus(HostStatus hostStatus)

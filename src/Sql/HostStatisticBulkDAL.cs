@@ -58,8 +58,7 @@ namespace ValteMex.VIM.Data.Sql
             {
                 // Default options run SqlBulkCopy with no extra flags such as a table lock or a
                 // kept identity.
-                SqlBulkCopyOptions options = SqlBulkCopyOptions.Default;
-                SqlHelper.ExecuteBulkCopy("VIM_HostStatistics_Detail", reader, options);
+                SqlHelper.ExecuteBulkCopy("VIM_HostStatistics_Detail", reader, SqlBulkCopyOptions.Default);
             }
 
             log.InfoFormat("Bulk insert of {0} VIM_HostStatistics_Detail items finished", filteredItems.Count());
