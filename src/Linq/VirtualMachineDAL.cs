@@ -354,7 +354,7 @@ namespace ValteMex.VIM.Data.Linq
                 // Blocks of 2000 keep the generated IN list under the SQL Server limit of 2100
                 // parameters per command. All blocks still go into one context and are saved
                 // together with one Save call.
-                foreach (var vmBlock in virtualMachines.Parts(2000))
+                foreach (var vmBlock in virtualMachines.Parts(DALHelper.SQL_PARAMETER_LIMIT))
                 {
                     var ids = vmBlock.Select(vm => vm.ID);
                     var dbObjects = dataContext.VIM_VirtualMachines.Where(vm => ids.Contains(vm.VirtualMachineID)).ToList();
@@ -454,7 +454,7 @@ namespace ValteMex.VIM.Data.Linq
         {
             using (var dataContext = DALHelper.GetDataContext())
             {
-                foreach (IEnumerable<Int32> idsBlock in ids.Parts(2000))
+                foreach (IEnumerable<Int32> idsBlock in ids.Parts(DALHelper.SQL_PARAMETER_LIMIT))
                 {
                     // This query is deferred, and DeleteAllOnSubmit enumerates it within this
                     // iteration of the block loop.
