@@ -220,7 +220,7 @@ values (@NodeId, @IpAddress)";
         /// Filters only by profile. Addresses are grouped per node Id in the order the reader
         /// returns them.
         /// </summary>
-        private IDictionary<int, List<string>> ReadIpAddresses(object profileId)
+        private IDictionary<int, List<string>> ReadIpAddresses(int profileId)
         {
             var ipAddresses = new Dictionary<int, List<string>>();
 
